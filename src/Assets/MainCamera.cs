@@ -64,9 +64,11 @@ public class MainCamera : MonoBehaviour
 #region Public Methods
     // Sets the camera offset
     public void SetCamOffset(string offset){
-        if(!float.TryParse(offset, out camOffsetFactor)){
+        float offsetFactor;
+        if(!float.TryParse(offset, out offsetFactor)){
             return;
         }
+        camOffsetFactor = offsetFactor;
 
         RefreshQuat();
     }
